@@ -71,8 +71,20 @@ namespace vbdemo.Tests
         [Fact]
         public void StartOpensAndLinksTheReader()
         {
-            PlaceFinger(FingerA);
-            Assert.Equal("Ready", Start());
+            // The program's own start: Main runs VB's application framework, which shows Form1.
+            string label = null;
+            EventHandler idle = null;
+            idle = (sender, e) =>
+            {
+                if (Application.OpenForms.Count == 0)
+                    return;
+                Application.Idle -= idle;
+                label = Application.OpenForms[0].Controls["Label1"].Text;
+                Application.OpenForms[0].Close();
+            };
+            Application.Idle += idle;
+            typeof(Form1).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+            Assert.Equal("Ready", label);
         }
 
         [Fact]
