@@ -88,7 +88,7 @@ namespace vbdemo.Tests
         }
 
         [Fact]
-        public void EnrollKeepsTheTemplateAndDrawsTheImage()
+        public void EnrollSucceedsAndDrawsTheImage()
         {
             PlaceFinger(FingerA);
             Start();
