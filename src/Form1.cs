@@ -63,6 +63,7 @@ namespace vbdemo
         {
             int worndmsg;
             int retmsg;
+            int hdc;
 
             worndmsg = fpengine.GetWorkMsg();
             retmsg = fpengine.GetRetMsg();
@@ -120,8 +121,11 @@ namespace vbdemo
                     break;
 
                 case fpengine.FPM_NEWIMAGE:
-                    // Draws the image at client offset (10, 80), below the status label.
-                    fpengine.DrawImage(fpengine.GetDC(Handle.ToInt32()), 10, 80);
+                    // Draws the image at client offset (10, 80), below the status label, then
+                    // releases the window's device context.
+                    hdc = fpengine.GetDC(Handle.ToInt32());
+                    fpengine.DrawImage(hdc, 10, 80);
+                    fpengine.ReleaseDC(Handle.ToInt32(), hdc);
                     break;
 
                 case fpengine.FPM_TIMEOUT:

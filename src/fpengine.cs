@@ -42,6 +42,9 @@ namespace vbdemo
 		[DllImport("user32.dll", EntryPoint = "GetDC", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true, ExactSpelling = false)]
 		public static extern int GetDC(int hwnd);
 
+		[DllImport("user32.dll", EntryPoint = "ReleaseDC", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true, ExactSpelling = false)]
+		public static extern int ReleaseDC(int hwnd, int hdc);
+
 		[DllImport("fpengine.dll", EntryPoint = "MatchTemplate", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true, ExactSpelling = false)]
 		public static extern int MatchTemplate(ref byte pSrcData, ref byte pDstData);
 

@@ -1,7 +1,7 @@
 /*
- * Stand-in for the fingerprint reader and its native engine fpengine.dll, and for user32's GetDC,
- * so that the program runs where neither exists (Mono on Linux). Not the vendor's engine: only the
- * members the program calls, with answers computed from the sensor's image.
+ * Stand-in for the fingerprint reader and its native engine fpengine.dll, and for user32's GetDC
+ * and ReleaseDC, so that the program runs where neither exists (Mono on Linux). Not the vendor's
+ * engine: only the members the program calls, with answers computed from the sensor's image.
  *
  * The sensor is a file: FPENGINE_SENSOR names a grayscale binary PGM (P5). While the file exists a
  * finger lies on the sensor and its pixels are the finger's image; with FPENGINE_SENSOR unset no
@@ -27,6 +27,7 @@
 
 #define TPSIZE 256      /* one template: the image scaled to 16x16 gray levels */
 #define TIMEOUT_S 5.0   /* how long the engine waits for a finger */
+#define DCS 3           /* device contexts out at once: few, so that one never released is soon missed */
 
 enum { IDLE, WAIT_FINGER, LIFT, DONE };
 
@@ -38,6 +39,7 @@ static unsigned char *image;     /* last image read, 8-bit gray */
 static int width, height;
 static unsigned char templates[2][TPSIZE];
 static Display *display;
+static int dcs;                  /* device contexts out and not yet released */
 
 static double now(void)
 {
@@ -202,8 +204,23 @@ int MatchTemplateOne(unsigned char *src, unsigned char *dst, int dstsize)
     return best;
 }
 
-/* Under Mono on X11 a control's Handle is its X window, which stands for the device context. */
-int GetDC(int hwnd) { return hwnd; }
+/* Under Mono on X11 a control's Handle is its X window, which stands for the device context; 0 when
+ * all DCS of them are out. */
+int GetDC(int hwnd)
+{
+    if (dcs == DCS)
+        return 0;
+    dcs++;
+    return hwnd;
+}
+
+int ReleaseDC(int hwnd, int hdc)
+{
+    if (!hdc || !dcs)
+        return 0;
+    dcs--;
+    return 1;
+}
 
 /* Draws the last image read into the window at (left, top); assumes a 24-bit TrueColor screen. */
 int DrawImage(int hdc, int left, int top)
@@ -211,7 +228,7 @@ int DrawImage(int hdc, int left, int top)
     XImage *xi;
     GC gc;
     int x, y, screen;
-    if (!image || (!display && !(display = XOpenDisplay(NULL))))
+    if (!hdc || !image || (!display && !(display = XOpenDisplay(NULL))))
         return 0;
     screen = DefaultScreen(display);
     xi = XCreateImage(display, DefaultVisual(display, screen), DefaultDepth(display, screen), ZPixmap,

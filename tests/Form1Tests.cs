@@ -90,8 +90,12 @@ namespace vbdemo.Tests
         [Fact]
         public void EnrollSucceedsAndDrawsTheImage()
         {
-            PlaceFinger(FingerA);
+            // Three images drawn before this Enroll: each device context must have been released.
+            PlaceFinger(FingerB);
             Start();
+            Click("Button1");
+            Click("Button2");
+            PlaceFinger(FingerA);
             Assert.Equal("Enrol Fingerprint Template Succeed", Click("Button1"));
 
             var at = form.PointToScreen(new Point(10, 80));
