@@ -61,14 +61,14 @@ namespace vbdemo
         /// </summary>
         private void Timer1_Tick(object sender, EventArgs e)
         {
-            int worndmsg;
+            int workmsg;
             int retmsg;
             int hdc;
 
-            worndmsg = fpengine.GetWorkMsg();
+            workmsg = fpengine.GetWorkMsg();
             retmsg = fpengine.GetRetMsg();
 
-            switch (worndmsg)
+            switch (workmsg)
             {
                 case fpengine.FPM_DEVICE:
                     Label1.Text = "Not Ready";
